@@ -16,10 +16,10 @@ namespace Skintool{
         }
         public void Save(IniFile ini){
             if(pathAbsolute != "" && System.IO.File.Exists(pathAbsolute)){
-                // Only the part after the last backslash is kept, so the INI refers to the bitmap
+                // Only the part after the last directory separator is kept, so the INI refers to the bitmap
                 // by file name relative to the skin file.
-                string fileName = pathAbsolute.Substring(pathAbsolute.LastIndexOf('\\')+1);
-                string neoAbsolutePath = ini.path.Substring(0, ini.path.LastIndexOf('\\')+1) + fileName;
+                string fileName = pathAbsolute.Substring(pathAbsolute.LastIndexOf(System.IO.Path.DirectorySeparatorChar)+1);
+                string neoAbsolutePath = ini.path.Substring(0, ini.path.LastIndexOf(System.IO.Path.DirectorySeparatorChar)+1) + fileName;
                 try{
                     // Without the overwrite flag this copy throws when the target already exists,
                     // and the exception is swallowed, so a bitmap already beside the INI is left
@@ -44,9 +44,9 @@ namespace Skintool{
             }
         }
         public void Load(IniFile ini){
-            string directory = ini.path.Substring(0, ini.path.LastIndexOf('\\')+1);
+            string directory = ini.path.Substring(0, ini.path.LastIndexOf(System.IO.Path.DirectorySeparatorChar)+1);
             string file = ini.GetString(sectionHeader,"hBitmap","");
-            // When hBitmap is absent this yields just the directory, which ends in a backslash and
+            // When hBitmap is absent this yields just the directory, which ends in a directory separator and
             // fails the File.Exists check in Save.
             this.pathAbsolute = directory+file;
             // Current field values serve as defaults, so keys missing from the INI leave the
@@ -158,11 +158,12 @@ namespace Skintool{
 
         public void Save(IniFile ini){
             if(pathAbsolute != "" && System.IO.File.Exists(pathAbsolute)){
-                string fileName = pathAbsolute.Substring(pathAbsolute.LastIndexOf('\\')+1);
-                string neoAbsolutePath = ini.path.Substring(0, ini.path.LastIndexOf('\\')+1) + fileName;
+                string fileName = pathAbsolute.Substring(pathAbsolute.LastIndexOf(System.IO.Path.DirectorySeparatorChar)+1);
+                string neoAbsolutePath = ini.path.Substring(0, ini.path.LastIndexOf(System.IO.Path.DirectorySeparatorChar)+1) + fileName;
                 try{
                     // Unlike SkinImage, this copy overwrites an existing file of the same name.
-                    System.IO.File.Copy(pathAbsolute, neoAbsolutePath,true);
+                    // Mono empties a file copied onto itself, so a bitmap already in place is left alone.
+                    if(neoAbsolutePath != pathAbsolute) System.IO.File.Copy(pathAbsolute, neoAbsolutePath,true);
                 }catch(Exception err){
                     string message = err.Message;
                 }
@@ -198,7 +199,7 @@ namespace Skintool{
             }
         }
         public void Load(IniFile ini){
-            string directory = ini.path.Substring(0, ini.path.LastIndexOf('\\') + 1);
+            string directory = ini.path.Substring(0, ini.path.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
             string file = ini.GetString(sectionHeader, "hBitmap", "");
             pathAbsolute = directory + file;
             this.top = ini.GetInt(sectionHeader, "TopHeight", top);
@@ -237,7 +238,6 @@ namespace Skintool{
         [STAThread]
         static void Main(){
             Application.EnableVisualStyles();
-            Application.EnableRTLMirroring();
             Application.Run(new MenuSkinDlg());
         }
     }
