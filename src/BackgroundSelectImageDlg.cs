@@ -699,11 +699,12 @@ namespace Skintool
 			OpenFileDialog1.Filter = "Bitmap|*.bmp";
 			OpenFileDialog1.FileName = "";
 			OpenFileDialog1.RestoreDirectory = true;
-			OpenFileDialog1.ShowDialog();
-			// ShowDialog's result is ignored; cancelling leaves FileName empty, which clears the
-			// path and disables the paint button.
-			imagePath.Text = OpenFileDialog1.FileName;
-			openinpaint.Enabled =  (OpenFileDialog1.FileName != "");
+			// Cancelling keeps the current path and the paint button as they are.
+			if (OpenFileDialog1.ShowDialog() == DialogResult.OK) {
+				imagePath.Text = OpenFileDialog1.FileName;
+				openinpaint.Enabled =  (OpenFileDialog1.FileName != "");
+			}
+			OpenFileDialog1.Dispose();
 		}
 
 		private void useBlank_Click(object sender, System.EventArgs e) {
@@ -716,15 +717,14 @@ namespace Skintool
 			// even if the overlap warning keeps the dialog open.
 			imageEdit.pathAbsolute = imagePath.Text;
 			// A parse failure stops assignment at the failing box: fields set before it keep the
-			// new values, the rest keep their old ones, and no message is shown. Int32.Parse on
-			// text outside the Int32 range throws OverflowException, which these catch blocks do
-			// not handle.
+			// new values, the rest keep their old ones, and no message is shown. Text outside the
+			// Int32 range fails the same way.
 			try {
 			imageEdit.left = Int32.Parse(boxA.Text);
 			imageEdit.right = Int32.Parse(boxB.Text);
 			imageEdit.top = Int32.Parse(boxC.Text);
 			imageEdit.bottom =	Int32.Parse(boxD.Text);
-			} catch (FormatException f) {
+			} catch (Exception f) {
 				string k = f.Message;
 			}
 			imageEdit.vstretch = vstretch.Checked;
@@ -745,14 +745,14 @@ namespace Skintool
 				imageEdit.marginBottom = Int32.Parse(marginBottom.Text);
 				imageEdit.marginLeft = Int32.Parse(marginLeft.Text);
 				imageEdit.marginRight = Int32.Parse(marginRight.Text);
-			} catch(FormatException f) {
+			} catch(Exception f) {
 				string d =f.Message;
 			}
 			try {
 				imageEdit.titleMarginTop = Int32.Parse(titleTop.Text);
 				imageEdit.titleMarginLeft = Int32.Parse(titleLeft.Text);
 				imageEdit.titleMarginRight = Int32.Parse(titleRight.Text);
-			} catch(FormatException f) {
+			} catch(Exception f) {
 				string g = f.Message;
 			}
 			// The overlap warning fires at most once per dialog instance and returns without

@@ -21,12 +21,12 @@ namespace Skintool{
                 string fileName = pathAbsolute.Substring(pathAbsolute.LastIndexOf(System.IO.Path.DirectorySeparatorChar)+1);
                 string neoAbsolutePath = ini.path.Substring(0, ini.path.LastIndexOf(System.IO.Path.DirectorySeparatorChar)+1) + fileName;
                 try{
-                    // Without the overwrite flag this copy throws when the target already exists,
-                    // and the exception is swallowed, so a bitmap already beside the INI is left
-                    // as it is.
-                    System.IO.File.Copy(pathAbsolute, neoAbsolutePath);
+                    // The copy overwrites an existing file of the same name. Mono empties a file
+                    // copied onto itself, so a bitmap already in place is left alone.
+                    if(neoAbsolutePath != pathAbsolute) System.IO.File.Copy(pathAbsolute, neoAbsolutePath,true);
                 }catch(Exception err){
                     string message = err.Message;
+                    MessageBox.Show(message);
                 }
                 // Keys are written only when the source bitmap exists; otherwise the null write
                 // below is used for hBitmap and the size and tile keys are not rewritten.
@@ -161,11 +161,12 @@ namespace Skintool{
                 string fileName = pathAbsolute.Substring(pathAbsolute.LastIndexOf(System.IO.Path.DirectorySeparatorChar)+1);
                 string neoAbsolutePath = ini.path.Substring(0, ini.path.LastIndexOf(System.IO.Path.DirectorySeparatorChar)+1) + fileName;
                 try{
-                    // Unlike SkinImage, this copy overwrites an existing file of the same name.
+                    // As in SkinImage, this copy overwrites an existing file of the same name.
                     // Mono empties a file copied onto itself, so a bitmap already in place is left alone.
                     if(neoAbsolutePath != pathAbsolute) System.IO.File.Copy(pathAbsolute, neoAbsolutePath,true);
                 }catch(Exception err){
                     string message = err.Message;
+                    MessageBox.Show(message);
                 }
                 ini.WriteString(sectionHeader, "hBitmap", fileName);
                 ini.WriteInt(sectionHeader, "TopHeight", top);

@@ -85,11 +85,14 @@ namespace Skintool.Tests{
             ChooseFile(Find<Button>(main, "Open skin..."), skin);
             Assert.Equal("skin", Box(main, "skinName").Text);
             Box(main, "skinName").Text = "copy";
+            // A bitmap of the same name already in the target folder is replaced.
+            string folder = Path.Combine(desktop, "copy");
+            Directory.CreateDirectory(folder);
+            File.WriteAllBytes(Path.Combine(folder, "select.bmp"), new byte[]{9});
             OnNextForm(ask => Find<Button>(ask, "Save on desktop as a new skin").PerformClick());
             Find<Button>(main, "Save").PerformClick();
             main.Close();
 
-            string folder = Path.Combine(desktop, "copy");
             IniFile saved = new IniFile(Path.Combine(folder, "copy.ini"));
             Assert.Equal("back.bmp", saved.GetString("Background", "hBitmap"));
             Assert.Equal(5, saved.GetInt("Background", "TopHeight"));
@@ -187,6 +190,9 @@ namespace Skintool.Tests{
             OnNextForm(dialog => {
                 Assert.False(Find<Button>(dialog, "Open image in paint").Enabled);
                 ChooseFile(Find<Button>(dialog, "Choose Image..."), bitmap);
+                // Cancelling the picker keeps the chosen path.
+                OnNextForm(files => Find<Button>(files, "Cancel").PerformClick());
+                Find<Button>(dialog, "Choose Image...").PerformClick();
                 Find<Button>(dialog, "Open image in paint").PerformClick();
                 Find<Button>(dialog, "OK").PerformClick();
             });

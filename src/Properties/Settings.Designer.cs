@@ -11,13 +11,13 @@ namespace Skintool.Properties {
             get {
                 if ((Settings.m_Value == null)) {
                     System.Threading.Monitor.Enter(Settings.m_SyncObject);
-                    if ((Settings.m_Value == null)) {
-                        try {
+                    try {
+                        if ((Settings.m_Value == null)) {
                             Settings.m_Value = new Settings();
                         }
-                        finally {
-                            System.Threading.Monitor.Exit(Settings.m_SyncObject);
-                        }
+                    }
+                    finally {
+                        System.Threading.Monitor.Exit(Settings.m_SyncObject);
                     }
                 }
                 return Settings.m_Value;
