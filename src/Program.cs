@@ -95,7 +95,7 @@ namespace Skintool{
             this.saveNew.Size = new System.Drawing.Size(174, 35);
             this.saveNew.TabIndex = 1;
             this.saveNew.Text = "Save on desktop as a new skin";
-            this.saveNew.Click += new System.EventHandler(this.button1_Click);
+            this.saveNew.Click += new System.EventHandler(this.saveNew_Click);
             // 
             // saveOverwrite
             // 
@@ -104,7 +104,7 @@ namespace Skintool{
             this.saveOverwrite.Size = new System.Drawing.Size(174, 35);
             this.saveOverwrite.TabIndex = 2;
             this.saveOverwrite.Text = "Save over existing skin";
-            this.saveOverwrite.Click += new System.EventHandler(this.button2_Click);
+            this.saveOverwrite.Click += new System.EventHandler(this.saveOverwrite_Click);
             // 
             // AskOverwrite
             // 
@@ -125,12 +125,12 @@ namespace Skintool{
         public AskOverwrite(){
             InitializeComponent();
         }
-        private void button1_Click(object sender, EventArgs e){
+        private void saveNew_Click(object sender, EventArgs e){
             this.DialogResult = DialogResult.No;
             this.Close();
         }
 
-        private void button2_Click(object sender, EventArgs e){
+        private void saveOverwrite_Click(object sender, EventArgs e){
             this.DialogResult = DialogResult.Yes;
             this.Close();
         }
