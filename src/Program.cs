@@ -19,11 +19,11 @@ namespace Skintool{
                 // Only the part after the last directory separator is kept, so the INI refers to the bitmap
                 // by file name relative to the skin file.
                 string fileName = pathAbsolute.Substring(pathAbsolute.LastIndexOf(System.IO.Path.DirectorySeparatorChar)+1);
-                string neoAbsolutePath = ini.path.Substring(0, ini.path.LastIndexOf(System.IO.Path.DirectorySeparatorChar)+1) + fileName;
+                string newAbsolutePath = ini.path.Substring(0, ini.path.LastIndexOf(System.IO.Path.DirectorySeparatorChar)+1) + fileName;
                 try{
                     // The copy overwrites an existing file of the same name. Mono empties a file
                     // copied onto itself, so a bitmap already in place is left alone.
-                    if(neoAbsolutePath != pathAbsolute) System.IO.File.Copy(pathAbsolute, neoAbsolutePath,true);
+                    if(newAbsolutePath != pathAbsolute) System.IO.File.Copy(pathAbsolute, newAbsolutePath,true);
                 }catch(Exception err){
                     string message = err.Message;
                     MessageBox.Show(message);
@@ -159,11 +159,11 @@ namespace Skintool{
         public void Save(IniFile ini){
             if(pathAbsolute != "" && System.IO.File.Exists(pathAbsolute)){
                 string fileName = pathAbsolute.Substring(pathAbsolute.LastIndexOf(System.IO.Path.DirectorySeparatorChar)+1);
-                string neoAbsolutePath = ini.path.Substring(0, ini.path.LastIndexOf(System.IO.Path.DirectorySeparatorChar)+1) + fileName;
+                string newAbsolutePath = ini.path.Substring(0, ini.path.LastIndexOf(System.IO.Path.DirectorySeparatorChar)+1) + fileName;
                 try{
                     // As in SkinImage, this copy overwrites an existing file of the same name.
                     // Mono empties a file copied onto itself, so a bitmap already in place is left alone.
-                    if(neoAbsolutePath != pathAbsolute) System.IO.File.Copy(pathAbsolute, neoAbsolutePath,true);
+                    if(newAbsolutePath != pathAbsolute) System.IO.File.Copy(pathAbsolute, newAbsolutePath,true);
                 }catch(Exception err){
                     string message = err.Message;
                     MessageBox.Show(message);
