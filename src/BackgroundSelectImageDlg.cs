@@ -724,8 +724,7 @@ namespace Skintool
 			imageEdit.right = Int32.Parse(boxB.Text);
 			imageEdit.top = Int32.Parse(boxC.Text);
 			imageEdit.bottom =	Int32.Parse(boxD.Text);
-			} catch (Exception f) {
-				string k = f.Message;
+			} catch (Exception) {
 			}
 			imageEdit.vstretch = vstretch.Checked;
 			imageEdit.hstretch = hstretch.Checked;
@@ -745,15 +744,13 @@ namespace Skintool
 				imageEdit.marginBottom = Int32.Parse(marginBottom.Text);
 				imageEdit.marginLeft = Int32.Parse(marginLeft.Text);
 				imageEdit.marginRight = Int32.Parse(marginRight.Text);
-			} catch(Exception f) {
-				string d =f.Message;
+			} catch(Exception) {
 			}
 			try {
 				imageEdit.titleMarginTop = Int32.Parse(titleTop.Text);
 				imageEdit.titleMarginLeft = Int32.Parse(titleLeft.Text);
 				imageEdit.titleMarginRight = Int32.Parse(titleRight.Text);
-			} catch(Exception f) {
-				string g = f.Message;
+			} catch(Exception) {
 			}
 			// The overlap warning fires at most once per dialog instance and returns without
 			// closing, so a second OK with the same values closes the dialog. The check reads
@@ -794,8 +791,7 @@ namespace Skintool
 				proc.UseShellExecute = true;
 				proc.CreateNoWindow = false;
 				System.Diagnostics.Process.Start(proc);
-			} catch (Exception e2) {
-				string g = e2.Message;
+			} catch (Exception) {
 			}
 		}
 

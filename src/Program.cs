@@ -25,8 +25,7 @@ namespace Skintool{
                     // copied onto itself, so a bitmap already in place is left alone.
                     if(newAbsolutePath != pathAbsolute) System.IO.File.Copy(pathAbsolute, newAbsolutePath,true);
                 }catch(Exception err){
-                    string message = err.Message;
-                    MessageBox.Show(message);
+                    MessageBox.Show(err.Message);
                 }
                 // Keys are written only when the source bitmap exists; otherwise the null write
                 // below is used for hBitmap and the size and tile keys are not rewritten.
@@ -165,8 +164,7 @@ namespace Skintool{
                     // Mono empties a file copied onto itself, so a bitmap already in place is left alone.
                     if(newAbsolutePath != pathAbsolute) System.IO.File.Copy(pathAbsolute, newAbsolutePath,true);
                 }catch(Exception err){
-                    string message = err.Message;
-                    MessageBox.Show(message);
+                    MessageBox.Show(err.Message);
                 }
                 ini.WriteString(sectionHeader, "hBitmap", fileName);
                 ini.WriteInt(sectionHeader, "TopHeight", top);

@@ -79,7 +79,7 @@ namespace Skintool{
                                      );
             string colors="";
             if(this.prefix == "")
-                colors = colors = ini.GetString(sectionHeader, "TextColor", colors=ini.GetString("General", "TextColor", "0 0 0"));
+                colors = ini.GetString(sectionHeader, "TextColor", ini.GetString("General", "TextColor", "0 0 0"));
             else
                 colors = ini.GetString(sectionHeader, this.prefix + "FontDefColor", "0 0 0");
             // Runs of spaces are collapsed so that "255  0 0" splits into three parts rather than
@@ -99,8 +99,7 @@ namespace Skintool{
                     this.g = int.Parse(split[1]);
                 if(split.Length >= 3)
                     this.b = int.Parse(split[2]);
-            }catch(FormatException err){
-                string message = err.Message;
+            }catch(FormatException){
             }
             // After loading, both font and color will be written by Save, whichever constructor
             // built the object.
